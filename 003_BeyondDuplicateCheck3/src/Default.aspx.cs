@@ -495,7 +495,7 @@ namespace BeyondDuplicateCheck3
 				if (accountId != string.Empty && duplicateAccountIds.Count > 1) //Present the user with this OPTION only if there are more than 1 duplicates
 				{
 					string url = string.Empty;
-					url += @"javatest.htm?";
+					url += @"ManualMerge.aspx?";
 					url += @"Master=" + accountId;
 					for (int item = 0; item < duplicateAccountIds.Count; item++)
 					{

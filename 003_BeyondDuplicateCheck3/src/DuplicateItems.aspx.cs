@@ -15,7 +15,6 @@ using System.Net;
 using Anthem;
 
 using ASK.WebServiceWrapper;
-using ASK.WebServiceWrapper.WebServiceServices;
 using ASK.WebServiceWrapper.CrmSdk;
 
 namespace BeyondDuplicateCheck3

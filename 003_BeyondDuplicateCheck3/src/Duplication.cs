@@ -96,7 +96,7 @@ namespace BeyondDuplicateCheck3
                                         alTemp = new ArrayList();
                                         alTemp.Add(htShortHandList[sKey]);
                                     }
-                                    else if (htShortHandList[sKey].GetType() == typeof(System.Array))
+                                    else if (htShortHandList[sKey] is System.Array)
                                     {
                                         alTemp = new ArrayList((htShortHandList[sKey] as System.Array));
                                     }
@@ -160,7 +160,7 @@ namespace BeyondDuplicateCheck3
                                         alTemp = new ArrayList();
                                         alTemp.Add(htAliasList[sKey]);
                                     }
-                                    else if (htAliasList[sKey].GetType() == typeof(System.Array))
+                                    else if (htAliasList[sKey] is System.Array)
                                     {
                                         alTemp = new ArrayList((htAliasList[sKey] as System.Array));
                                     }
@@ -467,7 +467,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add("%" + htShortHandList[sSubString_MulticharWildcard_part1] + "+ " + sSubString_MulticharWildcard_part2 + "%");
                                             alSearchStrings.Add("%" + htShortHandList[sSubString_MulticharWildcard_part1] + " + " + sSubString_MulticharWildcard_part2 + "%");
                                         }
-                                        else if (htShortHandList[sSubString_MulticharWildcard_part1].GetType() == typeof(System.Array))
+                                        else if (htShortHandList[sSubString_MulticharWildcard_part1] is System.Array)
                                         {
                                             System.Array objArray = htShortHandList[sSubString_MulticharWildcard_part1] as System.Array;
                                             foreach (object o in objArray)
@@ -498,7 +498,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add("%" + sSubString_MulticharWildcard_part1 + "+ " + htShortHandList[sSubString_MulticharWildcard_part2] + "%");
                                             alSearchStrings.Add("%" + sSubString_MulticharWildcard_part1 + " + " + htShortHandList[sSubString_MulticharWildcard_part2] + "%");
                                         }
-                                        else if (htShortHandList[sSubString_MulticharWildcard_part2].GetType() == typeof(System.Array))
+                                        else if (htShortHandList[sSubString_MulticharWildcard_part2] is System.Array)
                                         {
                                             System.Array objArray = htShortHandList[sSubString_MulticharWildcard_part2] as System.Array;
                                             foreach (object o in objArray)
@@ -529,7 +529,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add("%" + htAliasList[sSubString_MulticharWildcard_part1] + "+ " + sSubString_MulticharWildcard_part2 + "%");
                                             alSearchStrings.Add("%" + htAliasList[sSubString_MulticharWildcard_part1] + " + " + sSubString_MulticharWildcard_part2 + "%");
                                         }
-                                        else if (htAliasList[sSubString_MulticharWildcard_part1].GetType() == typeof(System.Array))
+                                        else if (htAliasList[sSubString_MulticharWildcard_part1] is System.Array)
                                         {
                                             System.Array objArray = htAliasList[sSubString_MulticharWildcard_part1] as System.Array;
                                             foreach (object o in objArray)
@@ -560,7 +560,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add("%" + sSubString_MulticharWildcard_part1 + "+ " + htAliasList[sSubString_MulticharWildcard_part2] + "%");
                                             alSearchStrings.Add("%" + sSubString_MulticharWildcard_part1 + " + " + htAliasList[sSubString_MulticharWildcard_part2] + "%");
                                         }
-                                        else if (htAliasList[sSubString_MulticharWildcard_part2].GetType() == typeof(System.Array))
+                                        else if (htAliasList[sSubString_MulticharWildcard_part2] is System.Array)
                                         {
                                             System.Array objArray = htAliasList[sSubString_MulticharWildcard_part2] as System.Array;
                                             foreach (object o in objArray)
@@ -599,7 +599,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add(htShortHandList[sSubString_LiteralSearchingString]);
                                             alSearchStrings.Add(htShortHandList[sSubString_LiteralSearchingString] + " %");
                                         }
-                                        else if (htShortHandList[sSubString_LiteralSearchingString].GetType() == typeof(System.Array))
+                                        else if (htShortHandList[sSubString_LiteralSearchingString] is System.Array)
                                         {
                                             System.Array objArray = htShortHandList[sSubString_LiteralSearchingString] as System.Array;
                                             foreach (object o in objArray)
@@ -616,7 +616,7 @@ namespace BeyondDuplicateCheck3
                                             alSearchStrings.Add(htAliasList[sSubString_LiteralSearchingString]);
                                             alSearchStrings.Add(htAliasList[sSubString_LiteralSearchingString] + " %");
                                         }
-                                        else if (htAliasList[sSubString_LiteralSearchingString].GetType() == typeof(System.Array))
+                                        else if (htAliasList[sSubString_LiteralSearchingString] is System.Array)
                                         {
                                             System.Array objArray = htAliasList[sSubString_LiteralSearchingString] as System.Array;
                                             foreach (object o in objArray)

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using ASK.WebServiceWrapper;
 using ASK.WebServiceWrapper.CrmSdk;
-using ShowNotes;
 
 namespace BeyondNotes {
 	#region Installer
@@ -168,7 +167,7 @@ namespace BeyondNotes {
 	public class NoteItem {
 		private annotation	note		= null;
 		private string		noteid		= null;
-		private crmEntity	entityType;
+		private ShowNotes.crmEntity	entityType;
 		private string		name		= null;
 		public	static bool	first		= true;
 		// Line segment for display
@@ -177,13 +176,13 @@ namespace BeyondNotes {
 		private static string topline		= "<table cellSpacing=\"0\" cellPadding=\"0\" width=\"100%\"><TR><TD height=\"7.5\"></TD></TR><TR><TD width=\"15\"></TD><TD><DIV class=\"tab\" style=\"DISPLAY: inline; POSITION: relative\" MS_POSITIONING=\"GridLayout\" ondblclick='ShowNoteItem(\"<noteid>\",\"<serverurl>\")' onmouseover='this.style.cursor = \"hand\"'>";
 		
 		public NoteItem() {}
-        public NoteItem(annotation argNote, crmEntity argEntityType, string argName) {
+        public NoteItem(annotation argNote, ShowNotes.crmEntity argEntityType, string argName) {
             this.note = argNote;
             this.noteid = argNote.annotationid.Value.ToString();
             this.entityType = argEntityType;
             this.name = argName;
         }
-        public NoteItem(string argNoteId, crmEntity argEntityType, string argName) {
+        public NoteItem(string argNoteId, ShowNotes.crmEntity argEntityType, string argName) {
             this.noteid = argNoteId;
             this.entityType = argEntityType;
             this.name = argName;

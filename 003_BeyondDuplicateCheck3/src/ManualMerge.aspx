@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="ManualMerge.aspx.cs" Inherits="BeyondDuplicateCheck3.ManualMerge" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="BeyondNotes.Global" Language="C#" %>
