@@ -19,8 +19,9 @@ error_log $run/nginx.err;
 events {}
 http {
   access_log off;
-  client_body_temp_path $run;
-  fastcgi_temp_path $run;
+  # Posted forms and pages stay in memory: the worker processes may not write to $run.
+  client_body_buffer_size 1m;
+  fastcgi_max_temp_file_size 0;
   server {
     listen 127.0.0.1:$port;
     location / {
