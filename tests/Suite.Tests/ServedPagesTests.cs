@@ -37,6 +37,22 @@ namespace Suite.Tests
 		}
 
 		[Fact]
+		public void TickingAutoSearchSetsItsCookie()
+		{
+			string form = Stack.Get("/BeyondDuplicateCheck3/Default.aspx");
+			using (WebClient client = new WebClient())
+			{
+				System.Collections.Specialized.NameValueCollection fields = new System.Collections.Specialized.NameValueCollection();
+				fields["__VIEWSTATE"] = Stack.InputValue(form, "__VIEWSTATE");
+				fields["__EVENTVALIDATION"] = Stack.InputValue(form, "__EVENTVALIDATION");
+				fields["__EVENTTARGET"] = "chkAutoCheck";
+				fields["chkAutoCheck"] = "on";
+				client.UploadValues(Stack.Base + "/BeyondDuplicateCheck3/Default.aspx", fields);
+				Assert.Contains("DuplicateAutoSearch=1;", client.ResponseHeaders[HttpResponseHeader.SetCookie]);
+			}
+		}
+
+		[Fact]
 		public void CheckParametersAndManualMergeEchoTheirQueryEncoded()
 		{
 			Assert.Contains("name : Smith &amp; &quot;Sons&quot;<br>", Stack.Get("/BeyondDuplicateCheck3/CheckParameters.aspx?name=Smith%20%26%20%22Sons%22"));
