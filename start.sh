@@ -67,4 +67,5 @@ echo "SMS:               $base/BeyondSms/SendSMS.aspx?oId=c0000000-0000-0000-000
 echo "CRM stand-in:      $base/mscrmservices/2006/crmservice.asmx, $base/mscrmservices/2006/MetadataService.asmx"
 echo "Client stand-in:   $base/BeyondWebService/BeyondClientService.asmx"
 echo "Ctrl-C stops them."
-wait "$nginx_pid" "$fcgi_pid"
+# Either one ending (a port already taken, say) stops the other.
+wait -n "$nginx_pid" "$fcgi_pid"
