@@ -13,7 +13,7 @@ namespace Suite.Tests
 	/// each page is first loaded as a user would, then handed the three word lists that the check
 	/// would have handed over, then driven with postbacks.
 	/// </summary>
-	public class DuplicateCheckApp : IDisposable
+	public class DuplicateCheckApp
 	{
 		public readonly PageHost Host = PageHost.Create("003_BeyondDuplicateCheck3/src");
 
@@ -41,10 +41,6 @@ namespace Suite.Tests
 			for (int i = 0; i < fields.Length; i += 2)
 				form[fields[i]] = fields[i + 1];
 			return Host.Request(page, string.Empty, form);
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 

@@ -18,9 +18,6 @@ namespace ASK.WebServiceWrapper.CrmSdk {
         /// </summary>
         public CallerId CallerIdValue;
         
-        public CrmService() {
-        }
-        
         [System.Web.Services.Protocols.SoapHeaderAttribute("CallerIdValue")]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://schemas.microsoft.com/crm/2006/WebServices/Execute", RequestNamespace="http://schemas.microsoft.com/crm/2006/WebServices", ResponseNamespace="http://schemas.microsoft.com/crm/2006/WebServices", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("Response")]

@@ -22,8 +22,6 @@ namespace ASK.WebServiceWrapper.CrmSdk {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2006/WebServices")]
     public class BusinessEntityCollection {
         
-        public string EntityName;
-        
         /// <summary>
         /// Never null after a RetrieveMultiple: no match gives an empty array.
         /// </summary>
@@ -157,9 +155,6 @@ namespace ASK.WebServiceWrapper.CrmSdk {
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2006/WebServices")]
     public class CrmNumber {
-        
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IsNull;
         
         [System.Xml.Serialization.XmlTextAttribute()]
         public int Value;

@@ -152,7 +152,6 @@ namespace CrmServer
 					found = Sort(found, expression.Orders);
 
 				BusinessEntityCollection result = new BusinessEntityCollection();
-				result.EntityName = entity.Name;
 				result.BusinessEntities = new BusinessEntity[found.Count];
 				for (int i = 0; i < found.Count; i++)
 				{
@@ -197,30 +196,13 @@ namespace CrmServer
 		/// </summary>
 		private Response Merge(MergeRequest request)
 		{
-			string entityName;
-			Guid masterId;
-			if (request.Target is TargetMergeAccount)
-			{
-				entityName = "account";
-				masterId = ((TargetMergeAccount)request.Target).EntityId;
-			}
-			else if (request.Target is TargetMergeContact)
-			{
-				entityName = "contact";
-				masterId = ((TargetMergeContact)request.Target).EntityId;
-			}
-			else if (request.Target is TargetMergeDynamic)
-			{
-				entityName = ((TargetMergeDynamic)request.Target).EntityName;
-				masterId = ((TargetMergeDynamic)request.Target).EntityId;
-			}
-			else
-				throw new SoapException("The stand-in cannot merge this target.", SoapException.ClientFaultCode);
-
-			if (masterId == request.SubordinateId)
+			TargetMergeAccount target = request.Target as TargetMergeAccount;
+			if (target == null)
+				throw new SoapException("The stand-in merges accounts only.", SoapException.ClientFaultCode);
+			if (target.EntityId == request.SubordinateId)
 				throw new SoapException("A record cannot be merged into itself.", SoapException.ClientFaultCode);
-			Record master = Find(entityName, masterId);
-			Record subordinate = Find(entityName, request.SubordinateId);
+			Record master = Find("account", target.EntityId);
+			Record subordinate = Find("account", request.SubordinateId);
 
 			DynamicEntity update = request.UpdateContent as DynamicEntity;
 			if (update != null && update.Properties != null)
@@ -300,16 +282,8 @@ namespace CrmServer
 			{
 				case ConditionOperator.Equal:
 					return value != null && values.Length > 0 && SameId(value, values[0]);
-				case ConditionOperator.NotEqual:
-					return value == null || values.Length == 0 || !SameId(value, values[0]);
 				case ConditionOperator.Like:
 					return value != null && values.Length > 0 && Like(value, values[0]);
-				case ConditionOperator.NotLike:
-					return value == null || values.Length == 0 || !Like(value, values[0]);
-				case ConditionOperator.Null:
-					return value == null;
-				case ConditionOperator.NotNull:
-					return value != null;
 				default:
 					throw new SoapException("The stand-in does not evaluate " + condition.Operator + ".", SoapException.ClientFaultCode);
 			}
