@@ -117,7 +117,7 @@ namespace BeyondDuplicateCheck3
                         tr.Cells.Add(tc2);
                         tc2.Controls.Add(cLink);
 
-                        tc1.Text = ContactEntity.fullname;
+                        tc1.Text = HttpUtility.HtmlEncode(ContactEntity.fullname);
                         cLink.Text = "Click Here To Open";
                         cLink.Attributes.Add("onClick", "window.open('http://"+Functions.CRMServer(serviceWrapper.CRMUrl)+"/sfa/conts/edit.aspx?id=" + ContactEntity.contactid.Value.ToString() + "','_blank','width=1000,height=550,resizable=1,location=0,menubar=0,scrollbars=0,status=1,titlebar=1,toolbar=0');");
                         cLink.Attributes.Add("onMouseOver", "this.style.cursor = 'hand'");

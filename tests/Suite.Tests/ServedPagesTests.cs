@@ -72,6 +72,7 @@ namespace Suite.Tests
 			string contoso = Stack.Get("/BeyondDuplicateCheck3/ContactList.aspx?accountid=a0000000-0000-0000-0000-00000000000e");
 			Assert.Contains("<td>Priya Nair</td>", contoso);
 			Assert.Contains("<td>Tom Baker</td>", contoso);
+			Assert.Contains("<td>Accounts Payable &lt;ap@contoso.example&gt;</td>", contoso);
 			Assert.Contains("window.open(&#39;http://127.0.0.1:8091/sfa/conts/edit.aspx?id=c0000000-0000-0000-0000-000000000001&#39;", contoso);
 
 			string zenith = Stack.Get("/BeyondDuplicateCheck3/ContactList.aspx?accountid=a0000000-0000-0000-0000-000000000010");
