@@ -186,8 +186,8 @@ namespace BeyondDuplicateCheck3
                         }
                         accountsMaxIndex = long.Parse(txtMax.Text);
                     }
-                    // "MAX" or 0 stores -1, which the getter turns back into the last index of the
-                    // account list.
+                    // "MAX" or 0 stores -1, which the getter turns back into the number of accounts
+                    // in the list, so the scan runs to the last account.
                     if (txtMax.Text.ToUpper().Trim() == "MAX" || accountsMaxIndex == 0)
                         accountsMaxIndex = -1;
                 }
@@ -323,18 +323,18 @@ namespace BeyondDuplicateCheck3
                         mergeMasterID = Guid.Empty;
                         mergeAccounts = null;
                     }
-                    else
-                        if (recordCount == 100)
-                        {
-                            mergeAccounts = null;
-                            tblSubs.Rows.Clear();
-                            lblStatus.Visible = false;
-                            btnMerge.Visible = false;
-                            btnNormalStop.Visible = false;
-                            pnlContinue.Visible = true;
-                            btnAJAXNext.Visible = false;
-                            break;
-                        }
+                }
+
+                if (recordCount == 100)
+                {
+                    mergeAccounts = null;
+                    tblSubs.Rows.Clear();
+                    lblStatus.Visible = false;
+                    btnMerge.Visible = false;
+                    btnNormalStop.Visible = false;
+                    pnlContinue.Visible = true;
+                    btnAJAXNext.Visible = false;
+                    break;
                 }
 
                 accountsIndex++;
@@ -599,8 +599,8 @@ namespace BeyondDuplicateCheck3
                 {
                     long max = long.Parse(Session.Contents["AccountsMaxIndex"].ToString());
                     // A negative stored maximum ("MAX" is saved as -1) is cleared here and the
-                    // getter recurses, which replaces it with the last index of the current
-                    // account list.
+                    // getter recurses, which replaces it with the number of accounts in the
+                    // current list.
                     if (max < 0)
                     {
                         Session.Contents["AccountsMaxIndex"] = null;
@@ -612,10 +612,10 @@ namespace BeyondDuplicateCheck3
                 }
                 else
                 {
-                    // When no maximum is stored, it defaults to the last index of the account
-                    // list, so 10 accounts give 9; an empty list gives 0. Reading this property
-                    // can therefore trigger the full account query.
-                    Session.Contents["AccountsMaxIndex"] = (accounts.BusinessEntities.Length == 0 ? 0 : accounts.BusinessEntities.Length - 1);
+                    // When no maximum is stored, it defaults to the number of accounts, the
+                    // scan's exclusive end, so 10 accounts give 10; an empty list gives 0.
+                    // Reading this property can therefore trigger the full account query.
+                    Session.Contents["AccountsMaxIndex"] = accounts.BusinessEntities.Length;
                     return accountsMaxIndex;
                 }
             }

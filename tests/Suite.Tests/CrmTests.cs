@@ -13,7 +13,7 @@ namespace Suite.Tests
 	[Collection("stack")]
 	public class CrmTests
 	{
-		private static QueryExpression Query(string entity, string[] columns, LogicalOperator op, params ConditionExpression[] conditions)
+		internal static QueryExpression Query(string entity, string[] columns, LogicalOperator op, params ConditionExpression[] conditions)
 		{
 			ColumnSet set = new ColumnSet();
 			set.Attributes = columns;
@@ -27,7 +27,7 @@ namespace Suite.Tests
 			return query;
 		}
 
-		private static ConditionExpression Condition(string attribute, ConditionOperator op, string value)
+		internal static ConditionExpression Condition(string attribute, ConditionOperator op, string value)
 		{
 			ConditionExpression condition = new ConditionExpression();
 			condition.AttributeName = attribute;

@@ -191,5 +191,24 @@ namespace Suite.Tests
 			Assert.Equal("1", Stack.InputValue(stopped.Body, "txtMin"));
 			Assert.DoesNotContain("id=\"rdo" + hp + "\"", stopped.Body);
 		}
+
+		[Fact]
+		public void ScanPausesAfterAHundredAccountsWithoutDuplicatesAndContinuesToTheLastAccount()
+		{
+			// The seed's last 101 active accounts: 99 without duplicates, one whose name is only
+			// ignored words, and last a duplicate of Zenith Logistics.
+			int active = Stack.Wrapper().crmService.RetrieveMultiple(CrmTests.Query("account", new string[] { "accountid" }, LogicalOperator.And,
+				CrmTests.Condition("statecode", ConditionOperator.Equal, "Active"))).BusinessEntities.Length;
+			PageHost.Reply first = app.Host.Request("DuplicateItems.aspx", string.Empty, null);
+			app.HandOverWordLists();
+
+			PageHost.Reply paused = app.Post("DuplicateItems.aspx", first, "txtMin", (active - 100).ToString(), "txtMax", "max", "btnAJAXNext", "Start");
+			Assert.Contains("id=\"btnContinue\"", paused.Body);
+			Assert.DoesNotContain("id=\"rdo", paused.Body);
+
+			PageHost.Reply group = app.Post("DuplicateItems.aspx", paused, "btnContinue", "Continue");
+			Assert.Contains("id=\"rdoa0000000000000000000000000000010\"", group.Body);
+			Assert.Contains("id=\"rdoa0000000000000000000000000000201\"", group.Body);
+		}
 	}
 }
