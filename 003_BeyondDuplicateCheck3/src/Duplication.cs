@@ -268,24 +268,26 @@ namespace BeyondDuplicateCheck3
             }
             return argText;
         }
+        [ThreadStatic]
         protected internal static bool isSingleWordSearch;
         protected internal static System.Collections.ArrayList GetCombinations(string argText)
         {
             try
             {
-                // This flag is static, so it is shared across all callers. It is reset on every
-                // call and holds the result of the most recent call only.
+                // This flag is kept per thread, so requests running at once do not share it. It is
+                // reset on every call and holds the result of the most recent call only.
                 isSingleWordSearch = false;
                 System.Collections.ArrayList alSubStrings = new System.Collections.ArrayList();
                 System.Collections.ArrayList alSearchStrings = new System.Collections.ArrayList();
 
 
                 // Spaces are tidied before punctuation is removed. As a result, "A. B." is seen as
-                // two two-character words and is not joined into "AB".
+                // two two-character words and is not joined into "AB", and a word of punctuation
+                // alone, as in "ACME / HOLDINGS", leaves an empty word that the split drops.
                 argText = StripTextOfExtraSpaces(argText);
                 argText = RemoveInvalidCharacters(argText);
 
-                alSubStrings.AddRange(argText.Split(" ".ToCharArray()));
+                alSubStrings.AddRange(argText.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
                 System.Collections.ArrayList alTemp = alSubStrings.Clone() as System.Collections.ArrayList;
 
                 alSubStrings.Clear();

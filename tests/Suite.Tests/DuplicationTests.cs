@@ -42,6 +42,7 @@ namespace Suite.Tests
 			Assert.Equal("IBM CORP", StripTextOfExtraSpaces("i b m   corp"));
 			Assert.Equal("AB&C-D'E F", RemoveInvalidCharacters("A.B&C-D'E, F!"));
 			Assert.Equal(Variants("Acme"), Variants("The Acme Ltd."));
+			Assert.Equal(Variants("Acme Holdings"), Variants("Acme / Holdings"));
 			Assert.Empty(Variants("The Ltd"));
 		}
 
