@@ -18,7 +18,7 @@ namespace BeyondDuplicateCheck3
 		{
 			try
 			{
-				EntityMetadata entityMetadata = meta.RetrieveEntityMetadata("Account", EntityFlags.All); 
+				EntityMetadata entityMetadata = meta.RetrieveEntityMetadata(id, EntityFlags.All); 
 				return (entityMetadata.DisplayName);
 			}
 			catch

@@ -116,13 +116,14 @@ namespace Suite.Tests
 		}
 
 		[Fact]
-		public void ActivityTypeReadsTheAccountDisplayNameAndIsEmptyWhenTheServiceCannotBeReached()
+		public void ActivityTypeReadsTheGivenEntitysDisplayNameAndIsEmptyWhenTheServiceCannotBeReached()
 		{
 			CrmWrapper wrapper = Stack.Wrapper();
-			Assert.Equal("Account", Functions.GetActivityType(null, wrapper.AuthenticateMetadataCRM()));
+			Assert.Equal("Account", Functions.GetActivityType("account", wrapper.AuthenticateMetadataCRM()));
+			Assert.Equal("Case", Functions.GetActivityType("incident", wrapper.AuthenticateMetadataCRM()));
 
 			wrapper.MetaCrmUrl = Stack.Base + "/mscrmservices/2006/NoSuchService.asmx";
-			Assert.Equal(string.Empty, Functions.GetActivityType(null, wrapper.AuthenticateMetadataCRM()));
+			Assert.Equal(string.Empty, Functions.GetActivityType("account", wrapper.AuthenticateMetadataCRM()));
 		}
 	}
 }
