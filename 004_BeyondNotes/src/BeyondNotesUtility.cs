@@ -169,6 +169,8 @@ namespace BeyondNotes {
 		private string		noteid		= null;
 		private ShowNotes.crmEntity	entityType;
 		private string		name		= null;
+		// Kept per thread, so pages rendering at once do not share it; each page sets it first.
+		[ThreadStatic]
 		public	static bool	first		= true;
 		// Line segment for display
 		private static string bottomline	= "</DIV></TD><TD width=\"15\"></TD></TR><TR><TD height=\"7.5\"></TD></TR></table>";
@@ -192,7 +194,7 @@ namespace BeyondNotes {
             string content = string.Empty;
             try {
                 this.name = this.name.Replace("<activitytype>", "ACTIVITY : " + this.note.objecttypecode.Value.ToUpper());
-                content = "<strong>Title : " + note.subject.Replace("<", "&lt;").Replace(">", "&gt;") + "</strong><br>" + this.name + " <strong>(" + DateTime.Parse(this.note.createdon.Value.ToString()).ToString() + ")</strong></br><hr>";
+                content = "<strong>Title : " + (note.subject == null ? string.Empty : note.subject.Replace("<", "&lt;").Replace(">", "&gt;")) + "</strong><br>" + this.name + " <strong>(" + DateTime.Parse(this.note.createdon.Value.ToString()).ToString() + ")</strong></br><hr>";
                 if (this.note.notetext != null) content += note.notetext.Replace("<", "&lt;").Replace(">", "&gt;");
                 else content += "<font color=\"#FF0000\">This note does not contain any content.</font>";
                 if (!this.note.isdocument.IsNull) {
@@ -204,7 +206,7 @@ namespace BeyondNotes {
                 line = line.Replace("<noteid>", this.note.annotationid.Value.ToString());
                 line = line.Replace("<serverurl>", Functions.CRMServer());
             }
-            catch {}
+            catch { return string.Empty; }
             return line + content + bottomline;
         }
         public static string NoneFoundHTML() {

@@ -79,8 +79,8 @@ namespace BeyondNotes
 							System.Collections.ArrayList noteItems = new System.Collections.ArrayList();
 						
 							string id = Request.QueryString[2];
-							// A non-numeric type throws here and is swallowed by the empty catch
-							// below, so htmlItems stays unset.
+							// A non-numeric type throws here, and the catch below shows the error in
+							// place of the notes.
 							crmEntity entityType = (crmEntity)int.Parse(Request.QueryString[0].ToString());
 
 							// The title is looked up as an account even when the type is not an
@@ -107,7 +107,8 @@ namespace BeyondNotes
 							}
 							else
 							{
-								//Build the html String:
+								//Build the html String, highlighting this request's first item:
+								NoteItem.first = true;
 								foreach(NoteItem item in noteItems)
 								{
 									htmlItems += item.ToString();
@@ -121,8 +122,9 @@ namespace BeyondNotes
 							// again.
 							NoteItem.first = true;
 						}
-						catch
+						catch(Exception ex)
 						{
+							this.htmlItems = System.Web.HttpUtility.HtmlEncode(ex.Message);
 						}
 					}
 				}
