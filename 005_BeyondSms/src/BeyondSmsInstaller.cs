@@ -49,10 +49,9 @@ namespace BeyondSms
 		{
 			base.Install(stateSaver);
 
+			DirectoryEntry iisService = new DirectoryEntry("IIS://localhost/w3svc");
 			try
 			{
-				DirectoryEntry iisService = new DirectoryEntry("IIS://localhost/w3svc");
-			
 				string instance = string.Empty;
 				bool crmDetected =  false;
 				bool virtualDirDetected = false;
@@ -144,6 +143,11 @@ namespace BeyondSms
 				InstallException iEx = new InstallException(ex.Message);
 				throw iEx;
 			}	  
+			finally
+			{
+				// Released on every path, also when no CRM site is found or a step above throws.
+				iisService.Close();
+			}
 
 		}
 		/// <summary>
