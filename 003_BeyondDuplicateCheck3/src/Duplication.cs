@@ -28,16 +28,15 @@ namespace BeyondDuplicateCheck3
         {
             set
             {
-                sRawIgnoredList = (String)value;
+                sRawIgnoredList = value;
 
-                String sDataString = sRawIgnoredList;
                 if (alIgnoredList == null)
                 {
                     alIgnoredList = new ArrayList();
                 }
 
 
-                string[] sSplitString = sDataString.Split(";".ToCharArray());
+                string[] sSplitString = sRawIgnoredList.Split(";".ToCharArray());
                 alIgnoredList.Clear();
                 foreach (string sTempSubString in sSplitString)
                 {
@@ -56,7 +55,7 @@ namespace BeyondDuplicateCheck3
         {
             set
             {
-                sRawShortHandList = (String)value;
+                sRawShortHandList = value;
 
                 if (htShortHandList == null)
                 {
@@ -123,7 +122,7 @@ namespace BeyondDuplicateCheck3
         {
             set
             {
-                sRawAliasList = (String)value;
+                sRawAliasList = value;
 
                 if (htAliasList == null)
                 {
@@ -719,17 +718,17 @@ namespace BeyondDuplicateCheck3
                 }
                 else if (alSubStrings.Count > 2)
                 {
-                    String temp_combio = string.Empty;
+                    String threeWordPattern = string.Empty;
                     // Three or more kept words use only the first three, each cut to at most three
                     // characters. "INTERNATIONAL BUSINESS MACHINES" gives "INT% BUS% MAC%", plus
                     // "% INT% BUS% MAC%" for the same run after a leading word.
                     for (int i = 0; i < 3; i++)
                     {
                         String sTempString = alSubStrings[i] as String;
-                        temp_combio += (sTempString.Length >= 3 ? sTempString.Substring(0, 3) : sTempString) + "% ";
+                        threeWordPattern += (sTempString.Length >= 3 ? sTempString.Substring(0, 3) : sTempString) + "% ";
                     }
-                    alSearchStrings.Add(temp_combio.TrimEnd());
-                    alSearchStrings.Add("% " + temp_combio.TrimEnd());
+                    alSearchStrings.Add(threeWordPattern.TrimEnd());
+                    alSearchStrings.Add("% " + threeWordPattern.TrimEnd());
                 }
 
                 return alSearchStrings;
