@@ -22,25 +22,25 @@ namespace BeyondDuplicateCheck3
 			//merges the subordinate into the master, keeping the master's fields
 			try
 			{
-				TargetRetrieveDynamic target2 = new TargetRetrieveDynamic();
-				target2.EntityId = MasterID;
-				target2.EntityName = ASK.WebServiceWrapper.CrmSdk.EntityName.account.ToString();
-				RetrieveRequest retrieve2 = new RetrieveRequest();
-				retrieve2.Target = target2;
-				retrieve2.ColumnSet = new AllColumns();
-				retrieve2.ReturnDynamicEntities = true;
-				RetrieveResponse retrieved2 = (RetrieveResponse) crmService.Execute(retrieve2);
-				DynamicEntity DEMaster = (DynamicEntity) retrieved2.BusinessEntity;
-				TargetRetrieveDynamic target3 = new TargetRetrieveDynamic();
-				target3.EntityId = SubordinateID;
-				target3.EntityName = ASK.WebServiceWrapper.CrmSdk.EntityName.account.ToString();
-				RetrieveRequest retrieve3 = new RetrieveRequest();
-				retrieve3.Target = target3;
-				retrieve3.ColumnSet = new AllColumns();
-				retrieve3.ReturnDynamicEntities = true;
-				RetrieveResponse retrieved3 = (RetrieveResponse) crmService.Execute(retrieve3);
+				TargetRetrieveDynamic masterTarget = new TargetRetrieveDynamic();
+				masterTarget.EntityId = MasterID;
+				masterTarget.EntityName = ASK.WebServiceWrapper.CrmSdk.EntityName.account.ToString();
+				RetrieveRequest masterRetrieve = new RetrieveRequest();
+				masterRetrieve.Target = masterTarget;
+				masterRetrieve.ColumnSet = new AllColumns();
+				masterRetrieve.ReturnDynamicEntities = true;
+				RetrieveResponse masterRetrieved = (RetrieveResponse) crmService.Execute(masterRetrieve);
+				DynamicEntity DEMaster = (DynamicEntity) masterRetrieved.BusinessEntity;
+				TargetRetrieveDynamic subordinateTarget = new TargetRetrieveDynamic();
+				subordinateTarget.EntityId = SubordinateID;
+				subordinateTarget.EntityName = ASK.WebServiceWrapper.CrmSdk.EntityName.account.ToString();
+				RetrieveRequest subordinateRetrieve = new RetrieveRequest();
+				subordinateRetrieve.Target = subordinateTarget;
+				subordinateRetrieve.ColumnSet = new AllColumns();
+				subordinateRetrieve.ReturnDynamicEntities = true;
+				RetrieveResponse subordinateRetrieved = (RetrieveResponse) crmService.Execute(subordinateRetrieve);
 
-				DynamicEntity DESubordinate = (DynamicEntity) retrieved3.BusinessEntity;
+				DynamicEntity DESubordinate = (DynamicEntity) subordinateRetrieved.BusinessEntity;
 				TargetMergeAccount targetMergeAccount = new TargetMergeAccount();
 				targetMergeAccount.EntityId = MasterID;
 				MergeRequest merge = new MergeRequest();
