@@ -182,14 +182,14 @@ namespace BeyondDuplicateCheck3
 							if (bec.BusinessEntities.Length == 1)
 							{
 								this.txtSearchTerms.Text = (bec.BusinessEntities[0] as CrmSdk.account).name;
-								Button1_Click(btnSearch, null);
+								btnSearch_Click(btnSearch, null);
 							}
 						}
 					}
 					else if (Request.QueryString.Count == 1 && Request.QueryString["search"] != "null")
 					{
 						txtSearchTerms.Text = Request.QueryString["search"];
-						Button1_Click(btnSearch, null);
+						btnSearch_Click(btnSearch, null);
 					}
 				}
 			}
@@ -233,7 +233,7 @@ namespace BeyondDuplicateCheck3
 		/// </summary>
 		private void InitializeComponent()
 		{    
-            this.btnSearch.Click += new System.EventHandler(this.Button1_Click);
+            this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
             this.chkAutoCheck.CheckedChanged += new System.EventHandler(this.chkAutoCheck_CheckedChanged);
             this.btnAddAnyways.Click += new System.EventHandler(this.btnAddAnyways_Click);
             this.btnOpenIt.Click += new System.EventHandler(this.btnOpenIt_Click);
@@ -247,7 +247,7 @@ namespace BeyondDuplicateCheck3
 		/// Starts a new search: drops the old result, then queries all name variants with OR so
 		/// that any match is returned, newest change first.
 		/// </summary>
-		private void Button1_Click(object sender, System.EventArgs e)
+		private void btnSearch_Click(object sender, System.EventArgs e)
 		{
 			//Cancel previous session
 			accounts = null;
@@ -544,8 +544,8 @@ namespace BeyondDuplicateCheck3
 			// added only for one duplicate and removed in every other case.
 			if (accountId != string.Empty && duplicateAccountIds.Count == 1 )
 			{
-				string accountId2 = duplicateAccountIds[0].ToString();
-                this.btnOpenIt.Attributes.Add("onClick", "window.open('http://" + Functions.CRMServer(serviceWrapper.CRMUrl) + "/_grid/cmds/dlg_merge.aspx?iObjType=1&iTotal=2&sIds=" + accountId + ";" + accountId2 + "','_blank','width=350,height=400,resizable=1,location=0,menubar=0,scrollbars=0,status=1,titlebar=1,toolbar=0');");
+				string duplicateAccountId = duplicateAccountIds[0].ToString();
+                this.btnOpenIt.Attributes.Add("onClick", "window.open('http://" + Functions.CRMServer(serviceWrapper.CRMUrl) + "/_grid/cmds/dlg_merge.aspx?iObjType=1&iTotal=2&sIds=" + accountId + ";" + duplicateAccountId + "','_blank','width=350,height=400,resizable=1,location=0,menubar=0,scrollbars=0,status=1,titlebar=1,toolbar=0');");
 			}
 			else
 				this.btnOpenIt.Attributes.Remove("onClick");
