@@ -134,12 +134,11 @@ namespace BeyondDuplicateCheck3
         void DisplayCounter()
         {
             int min = int.Parse(txtMin.Text);
-            long max1 = accountsMaxIndex;
             // The processed count is clamped at zero when the index is still below the start
             // value. For example, start 5, index 10 and max 50 show "5 accounts out of 45
             // processed".
             lblStatusCounter.Text = ((accountsIndex - min) < 0 ? 0 : (accountsIndex - min)) + " accounts out of "
-                                         + (max1 - min) + " processed";
+                                         + (accountsMaxIndex - min) + " processed";
         }
 
         void btnAJAXNext_Click(object sender, EventArgs e)
@@ -239,11 +238,11 @@ namespace BeyondDuplicateCheck3
 
                     foreach (string item in combinations)
                     {
-                        ConditionExpression me = new ConditionExpression();
-                        me.AttributeName = "name";
-                        me.Operator = ConditionOperator.Like;
-                        me.Values = new string[] { item };
-                        conditions.Add(me);
+                        ConditionExpression condition = new ConditionExpression();
+                        condition.AttributeName = "name";
+                        condition.Operator = ConditionOperator.Like;
+                        condition.Values = new string[] { item };
+                        conditions.Add(condition);
                     }
 
                     FilterExpression filter = new FilterExpression();
@@ -295,13 +294,13 @@ namespace BeyondDuplicateCheck3
                             if (!hasMaster)
                             {
                                 //get the morphes account from the db because it was not in the list that matched the name
-                                ArrayList _mergaccoutns = new ArrayList();
-                                _mergaccoutns.Add(GetAccount(mergeMasterID));
-                                _mergaccoutns.AddRange(results.BusinessEntities);
-                                results.BusinessEntities = new BusinessEntity[_mergaccoutns.Count];
-                                for (int i = 0; i < _mergaccoutns.Count; i++)
+                                ArrayList mergeAccountList = new ArrayList();
+                                mergeAccountList.Add(GetAccount(mergeMasterID));
+                                mergeAccountList.AddRange(results.BusinessEntities);
+                                results.BusinessEntities = new BusinessEntity[mergeAccountList.Count];
+                                for (int i = 0; i < mergeAccountList.Count; i++)
                                 {
-                                    results.BusinessEntities[i] = _mergaccoutns[i] as BusinessEntity;
+                                    results.BusinessEntities[i] = mergeAccountList[i] as BusinessEntity;
                                 }
                             }
                             mergeAccounts = results;
@@ -356,14 +355,14 @@ namespace BeyondDuplicateCheck3
 						"address1_line3", "address1_city", "telephone1", "fax", "ownerid", "modifiedon","statecode" };
 
             #region setup the search query
-            ConditionExpression me = new ConditionExpression();
-            me.AttributeName = "accountid";
-            me.Operator = ConditionOperator.Equal;
-            me.Values = new string[] { id.ToString() };
+            ConditionExpression condition = new ConditionExpression();
+            condition.AttributeName = "accountid";
+            condition.Operator = ConditionOperator.Equal;
+            condition.Values = new string[] { id.ToString() };
 
             FilterExpression filter = new FilterExpression();
             filter.FilterOperator = LogicalOperator.Or;
-            filter.Conditions = new ConditionExpression[] { me };
+            filter.Conditions = new ConditionExpression[] { condition };
 
             OrderExpression orderExp = new OrderExpression();
             orderExp.AttributeName = "modifiedon";
@@ -448,7 +447,7 @@ namespace BeyondDuplicateCheck3
                     }
                 }
             }
-            int _flag = 0;
+            int mergedCount = 0;
             ArrayList mergedRows = new ArrayList();
             if (master != Guid.Empty)
             {
@@ -472,7 +471,7 @@ namespace BeyondDuplicateCheck3
                                     mergedRows.Add(tr);
                                     removeAccount(new Guid((c as BAnthemCheckBox).TAG));
                                     lblStatus.Text = "Merged";
-                                    _flag++;
+                                    mergedCount++;
                                 }
                             }
                         }
@@ -492,7 +491,7 @@ namespace BeyondDuplicateCheck3
 
             // The "no subordinate" message is skipped when the "no master" message is already
             // showing, so only one error appears.
-            if (_flag == 0 && !pnlErrorMessage.Visible)
+            if (mergedCount == 0 && !pnlErrorMessage.Visible)
             {
                 ShowMessage("No subordinate accounts have been selected. <br>Please select one or more accounts from the last columm.");
             }
@@ -533,27 +532,27 @@ namespace BeyondDuplicateCheck3
                 }
                 else
                 {
-                    ColumnSet accountColumns1 = new ColumnSet();
-                    accountColumns1.Attributes = new string[] { "accountid", "name" };
+                    ColumnSet accountColumns = new ColumnSet();
+                    accountColumns.Attributes = new string[] { "accountid", "name" };
 
-                    ConditionExpression mc = new ConditionExpression();
-                    mc.AttributeName = "statecode";
-                    mc.Operator = ConditionOperator.Equal;
-                    mc.Values = new string[] { "Active" };
+                    ConditionExpression condition = new ConditionExpression();
+                    condition.AttributeName = "statecode";
+                    condition.Operator = ConditionOperator.Equal;
+                    condition.Values = new string[] { "Active" };
 
-                    FilterExpression filter1 = new FilterExpression();
-                    filter1.FilterOperator = LogicalOperator.And;
-                    filter1.Conditions = new ConditionExpression[] { mc };
+                    FilterExpression filter = new FilterExpression();
+                    filter.FilterOperator = LogicalOperator.And;
+                    filter.Conditions = new ConditionExpression[] { condition };
 
 
-                    QueryExpression query1 = new QueryExpression();
-                    query1.EntityName = (EntityName.account).ToString();
-                    query1.ColumnSet = accountColumns1;
-                    query1.Criteria = filter1;
-                    BusinessEntityCollection results1 = serviceWrapper.crmService.RetrieveMultiple(query1);
-                    if (results1.BusinessEntities.Length > 0)
+                    QueryExpression query = new QueryExpression();
+                    query.EntityName = (EntityName.account).ToString();
+                    query.ColumnSet = accountColumns;
+                    query.Criteria = filter;
+                    BusinessEntityCollection results = serviceWrapper.crmService.RetrieveMultiple(query);
+                    if (results.BusinessEntities.Length > 0)
                     {
-                        accounts = results1;
+                        accounts = results;
                         return accounts;
                     }
                     else
@@ -577,8 +576,7 @@ namespace BeyondDuplicateCheck3
                 }
                 else
                 {
-                    long lng = 0;
-                    Session.Contents["AccountsListIndex"] = lng;
+                    Session.Contents["AccountsListIndex"] = 0L;
                     // The recursive call now finds the 0 just stored and returns it, so a missing
                     // index always reads as 0.
                     return accountsIndex;
@@ -586,8 +584,7 @@ namespace BeyondDuplicateCheck3
             }
             set
             {
-                long _long = value;
-                Session.Contents["AccountsListIndex"] = _long;
+                Session.Contents["AccountsListIndex"] = value;
             }
         }
 
@@ -662,29 +659,29 @@ namespace BeyondDuplicateCheck3
 
         private string GetOwnerName(string id)
         {
-            ColumnSet accountColumns = new ColumnSet();
-            accountColumns.Attributes = new string[] { "fullname" };
+            ColumnSet userColumns = new ColumnSet();
+            userColumns.Attributes = new string[] { "fullname" };
 
-            ConditionExpression mc = new ConditionExpression();
-            mc.AttributeName = "systemuserid";
-            mc.Operator = ConditionOperator.Equal;
-            mc.Values = new string[] { id };
+            ConditionExpression condition = new ConditionExpression();
+            condition.AttributeName = "systemuserid";
+            condition.Operator = ConditionOperator.Equal;
+            condition.Values = new string[] { id };
 
             FilterExpression filter = new FilterExpression();
             filter.FilterOperator = LogicalOperator.And;
-            filter.Conditions = new ConditionExpression[] { mc };
+            filter.Conditions = new ConditionExpression[] { condition };
 
 
             QueryExpression query = new QueryExpression();
             query.EntityName = (EntityName.systemuser).ToString();
-            query.ColumnSet = accountColumns;
+            query.ColumnSet = userColumns;
             query.Criteria = filter;
             BusinessEntityCollection results = serviceWrapper.crmService.RetrieveMultiple(query);
             // Only the first matching user's name is used; no match gives an empty string.
             if (results.BusinessEntities.GetLength(0) > 0)
             {
-                systemuser account = results.BusinessEntities.GetValue(0) as systemuser;
-                return account.fullname;
+                systemuser user = results.BusinessEntities.GetValue(0) as systemuser;
+                return user.fullname;
             }
             else
             {
@@ -694,22 +691,22 @@ namespace BeyondDuplicateCheck3
 
         private string GetNumberOfContacts(string accountId)
         {
-            ColumnSet accountColumns = new ColumnSet();
-            accountColumns.Attributes = new string[] { "parentcustomerid", "fullname" };
+            ColumnSet contactColumns = new ColumnSet();
+            contactColumns.Attributes = new string[] { "parentcustomerid", "fullname" };
             //query criteria
-            ConditionExpression mc = new ConditionExpression();
-            mc.AttributeName = "parentcustomerid";
-            mc.Operator = ConditionOperator.Equal;
-            mc.Values = new string[] { accountId };
+            ConditionExpression condition = new ConditionExpression();
+            condition.AttributeName = "parentcustomerid";
+            condition.Operator = ConditionOperator.Equal;
+            condition.Values = new string[] { accountId };
 
             FilterExpression filter = new FilterExpression();
             filter.FilterOperator = LogicalOperator.And;
-            filter.Conditions = new ConditionExpression[] { mc };
+            filter.Conditions = new ConditionExpression[] { condition };
 
 
             QueryExpression query = new QueryExpression();
             query.EntityName = EntityName.contact.ToString();
-            query.ColumnSet = accountColumns;
+            query.ColumnSet = contactColumns;
             query.Criteria = filter;
             BusinessEntityCollection results = serviceWrapper.crmService.RetrieveMultiple(query);
             if (results.BusinessEntities.GetLength(0) > 0)
