@@ -77,29 +77,29 @@ namespace BeyondDuplicateCheck3
                     //Query CRM for all contacts
 
                     //Build Query Expression
-                    ColumnSet accountAttributes = new ColumnSet();
-                    accountAttributes.Attributes = new string[] {
+                    ColumnSet contactAttributes = new ColumnSet();
+                    contactAttributes.Attributes = new string[] {
                                                                 "parentcustomerid",
                                                                 "fullname",
                                                                 "contactid"
                                                                 };
 
 
-                    ConditionExpression accountCondtion = new ConditionExpression();
-                    accountCondtion.AttributeName = "parentcustomerid";
-                    accountCondtion.Operator = ConditionOperator.Equal;
-                    accountCondtion.Values = new string[] { AccountID };
+                    ConditionExpression accountCondition = new ConditionExpression();
+                    accountCondition.AttributeName = "parentcustomerid";
+                    accountCondition.Operator = ConditionOperator.Equal;
+                    accountCondition.Values = new string[] { AccountID };
 
                     FilterExpression accountFilter = new FilterExpression();
                     accountFilter.FilterOperator = LogicalOperator.And;
-                    accountFilter.Conditions = new ConditionExpression[] { accountCondtion };
+                    accountFilter.Conditions = new ConditionExpression[] { accountCondition };
 
-                    QueryExpression accountQuery = new QueryExpression();
-                    accountQuery.EntityName = EntityName.contact.ToString();
-                    accountQuery.ColumnSet = accountAttributes;
-                    accountQuery.Criteria = accountFilter;
+                    QueryExpression contactQuery = new QueryExpression();
+                    contactQuery.EntityName = EntityName.contact.ToString();
+                    contactQuery.ColumnSet = contactAttributes;
+                    contactQuery.Criteria = accountFilter;
 
-                    BusinessEntityCollection contactCollection = serviceWrapper.crmService.RetrieveMultiple(accountQuery);
+                    BusinessEntityCollection contactCollection = serviceWrapper.crmService.RetrieveMultiple(contactQuery);
 
                     foreach(BusinessEntity entity in contactCollection.BusinessEntities)
                     {
