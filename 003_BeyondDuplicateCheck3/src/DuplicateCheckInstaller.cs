@@ -105,15 +105,13 @@ namespace BeyondDuplicateCheck3
 						}
 						catch (Exception e) 
 						{
-							InstallException ex = new InstallException(e.Message);
-							throw ex;
+							throw new InstallException(e.Message);
 						}
 					}
 				}
 				else 
 				{
-					InstallException ex = new InstallException("Microsoft CRM website not found. Installation abort.");
-					throw ex;
+					throw new InstallException("Microsoft CRM website not found. Installation abort.");
 				}
 				rootEntry.Close();
 
@@ -141,8 +139,7 @@ namespace BeyondDuplicateCheck3
 			}
 			catch (Exception e) 
 			{
-				InstallException ex = new InstallException(e.Message);
-				throw ex;
+				throw new InstallException(e.Message);
 			}
 		}
 

@@ -46,8 +46,8 @@ namespace BeyondNotes {
 					catch {}
 				}
 				if (bCRMFound) {
-					DirectoryEntry oDirNzWSEVirtualRoot = new DirectoryEntry("IIS://localhost/w3svc/" + strNodeName + "/root");
-					foreach (DirectoryEntry oChildNode in oDirNzWSEVirtualRoot.Children) {
+					DirectoryEntry oDirVirtualRoot = new DirectoryEntry("IIS://localhost/w3svc/" + strNodeName + "/root");
+					foreach (DirectoryEntry oChildNode in oDirVirtualRoot.Children) {
 						if (oChildNode.Name.ToString().ToUpper() == virtualDirName.ToUpper()) {
 							bNameOccupied = true;
 							break;
@@ -55,13 +55,13 @@ namespace BeyondNotes {
 					}
 					if (!bNameOccupied) {
 						try {
-							DirectoryEntry newVirtualDir = oDirNzWSEVirtualRoot.Children.Add(virtualDirName, oDirNzWSEVirtualRoot.SchemaClassName.ToString());
+							DirectoryEntry newVirtualDir = oDirVirtualRoot.Children.Add(virtualDirName, oDirVirtualRoot.SchemaClassName.ToString());
 							newVirtualDir.Properties["Path"].Insert(0, Context.Parameters["dst"].ToString());
 							newVirtualDir.CommitChanges();
 							newVirtualDir.Invoke("AppCreate", new object[] { true });
 							newVirtualDir.CommitChanges();
 							newVirtualDir.Close();
-							oDirNzWSEVirtualRoot.Close();
+							oDirVirtualRoot.Close();
 						}
 						catch (Exception ex) {
 							throw new InstallException(ex.Message);
@@ -111,9 +111,9 @@ namespace BeyondNotes {
 					catch {}
 				}
 				if (bCRMFound) {
-					DirectoryEntry oDirNzWSEVirtualRoot = new DirectoryEntry("IIS://localhost/w3svc/" + strNodeName + "/root");
+					DirectoryEntry oDirVirtualRoot = new DirectoryEntry("IIS://localhost/w3svc/" + strNodeName + "/root");
 					string strType = string.Empty;
-					foreach (DirectoryEntry oChildNode in oDirNzWSEVirtualRoot.Children) {
+					foreach (DirectoryEntry oChildNode in oDirVirtualRoot.Children) {
 						if (oChildNode.Name.ToString().ToUpper() == virtualDirName.ToUpper()) {
 							bNameOccupied = true;
 							strType = oChildNode.SchemaClassName.ToString();
@@ -122,9 +122,9 @@ namespace BeyondNotes {
 					}
 					if (bNameOccupied) {
 						try {
-							oDirNzWSEVirtualRoot.Invoke("Delete", new string[] { strType, virtualDirName });
-							oDirNzWSEVirtualRoot.CommitChanges();
-							oDirNzWSEVirtualRoot.Close();
+							oDirVirtualRoot.Invoke("Delete", new string[] { strType, virtualDirName });
+							oDirVirtualRoot.CommitChanges();
+							oDirVirtualRoot.Close();
 						}
 						catch {}
 					}

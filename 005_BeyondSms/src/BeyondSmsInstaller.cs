@@ -111,15 +111,13 @@ namespace BeyondSms
 						}
 						catch(Exception ex)
 						{
-							InstallException iEx = new InstallException(ex.Message);
-							throw iEx;
+							throw new InstallException(ex.Message);
 						}
 					}
 				}
 				else
 				{
-					InstallException iEx = new InstallException("Microsoft CRM website not found. Installation abort.");
-					throw iEx;
+					throw new InstallException("Microsoft CRM website not found. Installation abort.");
 				}
 							
 				iisService.Close();			
@@ -140,8 +138,7 @@ namespace BeyondSms
 			}
 			catch(Exception ex)
 			{
-				InstallException iEx = new InstallException(ex.Message);
-				throw iEx;
+				throw new InstallException(ex.Message);
 			}	  
 			finally
 			{
