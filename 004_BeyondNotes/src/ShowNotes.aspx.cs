@@ -478,8 +478,7 @@ namespace BeyondNotes
 			}
 			catch
 			{
-				ASK.WebServiceWrapper.CrmSdk.BusinessEntity[] emptybe = new ASK.WebServiceWrapper.CrmSdk.BusinessEntity[0];
-				return emptybe;
+				return new ASK.WebServiceWrapper.CrmSdk.BusinessEntity[0];
 			}
 		}
 		
@@ -574,8 +573,6 @@ namespace BeyondNotes
 				// A name is taken only when exactly one record matches the id.
 				if(result.BusinessEntities.GetLength(0) == 1)
 				{
-					ASK.WebServiceWrapper.CrmSdk.BusinessEntity theBE = result.BusinessEntities.GetValue(0) as ASK.WebServiceWrapper.CrmSdk.BusinessEntity;
-
 					switch(type)
 					{
 						case crmEntity.ACCOUNT:
@@ -665,7 +662,7 @@ namespace BeyondNotes
 
 		/// <summary>
 		/// Both values are parsed from the CRM date strings on every comparison. A value that does
-		/// not parse throws, and the empty catch in Page_Load then leaves the page body empty.
+		/// not parse throws, and the catch in Page_Load then shows its message in place of the notes.
 		/// </summary>
 		private bool IsAEarlierThanB(ASK.WebServiceWrapper.CrmSdk.CrmDateTime a, ASK.WebServiceWrapper.CrmSdk.CrmDateTime b)
 		{
