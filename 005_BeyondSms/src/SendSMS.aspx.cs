@@ -60,11 +60,9 @@ namespace BeyondSms
 
 			// System Parameters taken from AppSettings
 
-			string crmURL = System.Configuration.ConfigurationSettings.AppSettings["CRMServer"].ToString();
-			serviceWrapper.CRMUrl  = crmURL;
+			serviceWrapper.CRMUrl  = System.Configuration.ConfigurationSettings.AppSettings["CRMServer"].ToString();
 			
-			string wsURL = System.Configuration.ConfigurationSettings.AppSettings["BeyondClientService"].ToString();
-			serviceWrapper.WSUrl = wsURL;
+			serviceWrapper.WSUrl = System.Configuration.ConfigurationSettings.AppSettings["BeyondClientService"].ToString();
 		
 			if(serviceWrapper.clientService == null)
 			{
@@ -140,13 +138,10 @@ namespace BeyondSms
 					// Keeps only digits, plus a '+' when the raw number starts with one. For
 					// example "+61 (4) 1234-567" becomes "+6141234567", and " +61 4" becomes
 					// "614".
-					char[] charNumber = textMobile.ToCharArray();
-
-					foreach(char c in charNumber)
+					foreach(char c in textMobile)
 					{
-						// 48 to 57 are the characters '0' to '9', and 43 is '+'.
-						if( ( c >= (char)48 &&  c <= (char)57) 
-							|| (c == (char)43 && (textMobile.IndexOf(c) == 0)))
+						if( ( c >= '0' &&  c <= '9') 
+							|| (c == '+' && (textMobile.IndexOf(c) == 0)))
 						{
 							txtMobileNumber.Text += c;
 						}
