@@ -37,9 +37,9 @@ http {
 }
 CONF
 
-apps="/BeyondDuplicateCheck3:$top/003_BeyondDuplicateCheck3/src"
-apps="$apps,/BeyondNotes:$top/004_BeyondNotes/src"
-apps="$apps,/BeyondSms:$top/005_BeyondSms/src"
+apps="/BeyondDuplicateCheck3:$top/BeyondDuplicateCheck3/src"
+apps="$apps,/BeyondNotes:$top/BeyondNotes/src"
+apps="$apps,/BeyondSms:$top/BeyondSms/src"
 apps="$apps,/mscrmservices:$top/stubs/CrmServer"
 apps="$apps,/BeyondWebService:$top/stubs/ClientService"
 

@@ -15,7 +15,7 @@ namespace Suite.Tests
 	/// </summary>
 	public class DuplicateCheckApp
 	{
-		public readonly PageHost Host = PageHost.Create("003_BeyondDuplicateCheck3/src");
+		public readonly PageHost Host = PageHost.Create("BeyondDuplicateCheck3/src");
 
 		public void HandOverWordLists()
 		{
